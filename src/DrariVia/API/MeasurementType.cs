@@ -1,0 +1,11 @@
+namespace DrariVia.API
+{
+  /// <summary>
+  /// UserDefined is zero and is the default.
+  /// </summary>
+  public enum MeasurementType
+  {
+    UserDefined,
+    CMM
+  }
+}
