@@ -23,9 +23,9 @@ namespace AnnotationExtraction
 
         public string processPlusTol(string dimensionText, bool plusTolDefault, bool nominalValueExists)
         {
-            // Both this and processMinusTol call OCRHelper.processMinusTol. The flag passed by ref
-            // is a local copy, so any change to it is not returned to the COM caller.
-            return BelnoVio.Model.OCRHelper.processMinusTol(dimensionText, ref plusTolDefault, nominalValueExists);
+            // The flag passed by ref is a local copy, so any change to it is not returned to the
+            // COM caller.
+            return BelnoVio.Model.OCRHelper.processPlusTol(dimensionText, ref plusTolDefault, nominalValueExists);
         }
 
         public string processMinusTol(string dimensionText, bool minusTolDefault, bool nominalValueExists)
@@ -67,10 +67,9 @@ namespace AnnotationExtraction
         public string processNoteOCR(string dicntionaryPath, string ocrStr)
         {
 
-            BelnoVio.Model.OCRHelper.processNoteOCR(dicntionaryPath, ocrStr);
-            // The input string is returned as it came in. A string passed by value cannot be
-            // altered by processNoteOCR.
-            return ocrStr;
+            // The note's text comes back as the helper's result, with the dictionary's corrections
+            // and the symbols in place.
+            return BelnoVio.Model.OCRHelper.processNoteOCR(dicntionaryPath, ocrStr);
         }
 
         public IIXAnnotationAttribute processSymbolOCR(string ocrStr, string dicntionaryPath)

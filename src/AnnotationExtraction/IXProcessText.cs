@@ -115,13 +115,11 @@ namespace AnnotationExtraction
             return ixAnnAttr;
         }
         /// <summary>
-        /// Returns the input string unchanged. Whatever processNoteOCR produces is not used by this
-        /// method.
+        /// Returns the note's text as processNoteOCR produces it.
         /// </summary>
         internal string processNoteOCR(string dicntionaryPath, string ocrStr)
         {
-            OCRHelper.processNoteOCR(dicntionaryPath, ocrStr);
-            return ocrStr;
+            return OCRHelper.processNoteOCR(dicntionaryPath, ocrStr);
         }
         /// <summary>
         /// The symbol and GTOL paths copy the same seven numeric and default-tolerance fields.
