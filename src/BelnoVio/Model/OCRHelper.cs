@@ -1,4 +1,3 @@
-using System;
 using System.Globalization;
 using System.IO;
 using System.Text;
@@ -156,7 +155,7 @@ namespace BelnoVio.Model
         /// </summary>
         private static string translateText(string dictionaryPath, string ocrText)
         {
-            string text = ocrText ?? "";
+            string text = ocrText;
 
             if (!string.IsNullOrEmpty(dictionaryPath))
             {
