@@ -292,7 +292,7 @@ namespace BelnoVio.Model
         /// </summary>
         private static bool toDecimal(string text, out decimal value)
         {
-            string number = CharacterTranslationUtils.stripNonNumericPart(text, false, true).Replace(IXNumberProcessingUtil.NumberDecimalSeparator, ".");
+            string number = NumberProcessing.ConvertNumericStringFromLocalizedToInvariant(CharacterTranslationUtils.stripNonNumericPart(text, false, true));
             return decimal.TryParse(number, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
         }
     }

@@ -76,7 +76,7 @@ namespace DrariVia.GDT
         {
             if (string.IsNullOrEmpty(value) || string.IsNullOrEmpty(conditions))
             {
-                return value ?? "";
+                return value;
             }
 
             return value + " " + conditions;
