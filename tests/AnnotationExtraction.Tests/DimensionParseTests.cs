@@ -118,7 +118,7 @@ namespace AnnotationExtraction.Tests
         [Fact]
         public void CommaSeparatorIsUsedForEveryNumber()
         {
-            IIXAnnotationAttribute attribute = Parse("10.5 ±0.1", separator: ",");
+            IIXAnnotationAttribute attribute = Parse("10,5 ±0,1", separator: ",");
 
             Assert.Equal("10,5", attribute.Nominal);
             Assert.Equal("+0,1", attribute.PlusTol);

@@ -139,14 +139,18 @@ namespace BelnoVio.Model
             return translateText(dictionaryPath, ocrText);
         }
 
+        /// <summary>
+        /// The tolerance search reads '.' as the decimal point, so it gets the text with the
+        /// separator turned into '.'; the value comes back with the separator.
+        /// </summary>
         internal static string processPlusTol(string text, ref bool isDefaultToleranced, bool nominalValueExists)
         {
-            return RegExParser.GetPlusTolValue(text, ref isDefaultToleranced, nominalValueExists);
+            return NumberProcessing.ConvertNumericStringFromInvariantToLocalized(RegExParser.GetPlusTolValue(NumberProcessing.ConvertNumericStringFromLocalizedToInvariant(text), ref isDefaultToleranced, nominalValueExists));
         }
 
         internal static string processMinusTol(string text, ref bool isDefaultToleranced, bool nominalValueExists)
         {
-            return RegExParser.GetMinusTolValue(text, ref isDefaultToleranced, nominalValueExists);
+            return NumberProcessing.ConvertNumericStringFromInvariantToLocalized(RegExParser.GetMinusTolValue(NumberProcessing.ConvertNumericStringFromLocalizedToInvariant(text), ref isDefaultToleranced, nominalValueExists));
         }
 
         /// <summary>
@@ -222,8 +226,8 @@ namespace BelnoVio.Model
         {
             bool defaultPlusToleranced = false;
             bool defaultMinusToleranced = false;
-            characteristic.PlusTol = NumberProcessing.replaceSeparatorsWithDefaultSeparator(processPlusTol(text, ref defaultPlusToleranced, nominalValueExists));
-            characteristic.MinusTol = NumberProcessing.replaceSeparatorsWithDefaultSeparator(processMinusTol(text, ref defaultMinusToleranced, nominalValueExists));
+            characteristic.PlusTol = processPlusTol(text, ref defaultPlusToleranced, nominalValueExists);
+            characteristic.MinusTol = processMinusTol(text, ref defaultMinusToleranced, nominalValueExists);
             characteristic.DefaultPlusToleranced = defaultPlusToleranced;
             characteristic.DefaultMinusToleranced = defaultMinusToleranced;
             characteristic.IsSymmetricalTolerance = text.Contains("±");
