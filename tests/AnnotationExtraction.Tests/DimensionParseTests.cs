@@ -36,6 +36,17 @@ namespace AnnotationExtraction.Tests
         }
 
         [Fact]
+        public void StackedPlusWithLoneMinusKeepsThePlusSide()
+        {
+            IIXAnnotationAttribute attribute = Parse("10\r+0.1\r-");
+
+            Assert.Equal("+0.1", attribute.PlusTol);
+            Assert.Equal("-", attribute.MinusTol);
+            Assert.Equal("10.1", attribute.UpperLimit);
+            Assert.Equal("", attribute.LowerLimit);
+        }
+
+        [Fact]
         public void PlainNominalHasNoTolerancesAndIsDefaultToleranced()
         {
             foreach (string text in new[] { "25.4", "" })

@@ -1,5 +1,6 @@
 using AnnotationExtraction;
 using DrariVia.API;
+using DrariVia.GDT;
 using DrariVia.IXModelPDF;
 using Xunit;
 
@@ -28,6 +29,23 @@ namespace AnnotationExtraction.Tests
             Assert.Equal("0.05", attribute.UpperLimit);
             Assert.Equal("0.00", attribute.LowerLimit);
             Assert.Equal("⌖|Ø0.05 M|A|B M|C", attribute.NominalGDT);
+        }
+
+        [Fact]
+        public void AngularityFrameKeepsItsSubtypeThroughTheDisplayName()
+        {
+            Assert.Equal("Angularity", new IXProcessAnnotation().parseOCRresult("∠|0.1|A", "4", "4", "GeomTolerance", ".").SubType);
+
+            IXCharacteristic characteristic = new IXCharacteristic();
+            characteristic.SubType = PreDefinedSubtypes.ANGULARITY;
+            characteristic.DisplaySubType = characteristic.DisplaySubType;
+            Assert.Equal(PreDefinedSubtypes.ANGULARITY, characteristic.SubType);
+        }
+
+        [Fact]
+        public void SymbolWithNoFramedVersionStaysUnframed()
+        {
+            Assert.Equal("\ue121\ue36d", CharacterTranslationUtils.ConvertToFramed("\ue121\ue16d"));
         }
 
         [Fact]

@@ -34,9 +34,12 @@ namespace BelnoVio.Model
                 // Both sides must match the pattern; if only one does, the double and string
                 // fallbacks below decide.
                 int leftCheck = xIntLeft == yIntLeft ? xIntRight.CompareTo(yIntRight) : xIntLeft.CompareTo(yIntLeft);
+                // The sign is read from the text, since "-0" parses to 0.
+                bool xNegative = mX.Groups[1].Value.StartsWith("-");
+                if (xNegative != mY.Groups[1].Value.StartsWith("-")) return xNegative ? -1 : 1;
 
                 // If the number is negative (a.-1) the sign of the fractional part needs to be flipped because of how the Match breaks up the number
-                if (xIntLeft < 0 && xIntLeft == yIntLeft) return -leftCheck;
+                if (xNegative && xIntLeft == yIntLeft) return -leftCheck;
 
                 // Example: "-2.1" against "-2.3" gives 1 after the flip, so "-2.3" comes first.
                 return leftCheck;

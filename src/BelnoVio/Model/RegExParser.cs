@@ -532,14 +532,15 @@ namespace BelnoVio.Model
                                     }
                                     else
                                     {
-                                        resultList[0] = splitArray[1] + splitArray[2];
+                                        // The parts after the first, of which there may be only one.
+                                        resultList[0] = string.Join("", splitArray, 1, splitArray.Length - 1);
                                     }
                                 }
                                 if(hasNegativeToleranceFound)
                                 {
                                     if (oneSignPatternChar.Equals('+'))
                                     {
-                                        resultList[0] = splitArray[2];
+                                        resultList[0] = splitArray[splitArray.Length - 1];
                                     }
                                     else
                                     {

@@ -530,8 +530,8 @@ namespace DrariVia.GDT
                 return (char)(c + '\ue000');
             }
             // Symbols in the U+E100 block move up by U+0200, for example U+E16D becomes U+E36D,
-            // unless they are listed as having no framed version.
-            if (c >= '\ue121' && c <= '\ue17a' && !symbolsWithNoFramedVersion.Contains(c) ||
+            // unless their framed code is listed as having no framed version.
+            if (c >= '\ue121' && c <= '\ue17a' && !symbolsWithNoFramedVersion.Contains((char)(c + ('\ue300' - '\ue100'))) ||
                 c == '\ue1df' || c >= '\ue208' && c <= '\ue20d')
             {
                 return (char)(c + ('\ue300' - '\ue100'));

@@ -349,7 +349,7 @@ namespace DrariVia.IXModelPDF
             set
             {
                 _type = value;
-                OnPropertyChanged("AttributeType");
+                OnPropertyChanged("Type");
             }
         }
 
@@ -650,7 +650,7 @@ namespace DrariVia.IXModelPDF
             set
             {
                 _secondaryDatum = XMLUtilities.StripIllegalXMLChars(value);
-                OnPropertyChanged("SecondarDatum");
+                OnPropertyChanged("SecondaryDatum");
             }
         }
 
@@ -720,7 +720,7 @@ namespace DrariVia.IXModelPDF
             set
             {
                 _defaultPlusToleranced = value;
-                OnPropertyChanged("DefultPlusToleranced");
+                OnPropertyChanged("DefaultPlusToleranced");
             }
         }
 
@@ -734,7 +734,7 @@ namespace DrariVia.IXModelPDF
             set
             {
                 _defaultMinusToleranced = value;
-                OnPropertyChanged("DefaultPlusToleranced");
+                OnPropertyChanged("DefaultMinusToleranced");
             }
         }
 
@@ -1082,7 +1082,7 @@ namespace DrariVia.IXModelPDF
                 case "RADIAL": result = "Radius"; break;
                 case "WELD": result = "Weld"; break;
                 case "SURFACE ROUGHNESS": result = "Surface Roughness"; break;
-                case "ANGULARITY": result = "Angular"; break;
+                case "ANGULARITY": result = "Angularity"; break;
                 case "CIRCULAR RUNOUT": result = "Circular Runout"; break;
                 case "CIRCULARITY": result = "Circularity"; break;
                 case "CONCENTRICITY": result = "Concetricity"; break;
@@ -1118,7 +1118,7 @@ namespace DrariVia.IXModelPDF
                 return "WELD";
             else if (value == "Surface Roughness")
                 return "SURFACE ROUGHNESS";
-            else if (value == "Angular")
+            else if (value == "Angularity")
                 return "ANGULARITY";
             else if (value == "Circular Runout")
                 return "CIRCULAR RUNOUT";

@@ -70,14 +70,14 @@ namespace DrariVia.IXModelPDF.Lists
         }
 
         [XmlElement("Units")]
-        internal string UnitsAsString
+        public string UnitsAsString
         {
-            // Joins units with commas, for example {"mm","in"} gives "mm,in"; throws when units is
-            // null, as for the registered subtypes built with null units.
+            // Joins units with commas, for example {"mm","in"} gives "mm,in"; null units, as for
+            // the registered subtypes, give an empty string.
             get
             {
                 StringBuilder b = new StringBuilder();
-                for (int i = 0; i < units.Length; i++)
+                for (int i = 0; units != null && i < units.Length; i++)
                 {
                     if (i == (units.Length - 1))
                     {
@@ -172,14 +172,13 @@ namespace DrariVia.IXModelPDF.Lists
         }
 
         /// <summary>
-        /// The hash uses the case-sensitive name, so two subtypes that Equals treats as equal but
-        /// whose names differ in case can hash differently.
+        /// The hash ignores the name's case, as Equals does, so equal subtypes hash the same.
         /// </summary>
         public override int GetHashCode()
         {
             if (name != null)
             {
-                return name.GetHashCode();
+                return StringComparer.InvariantCultureIgnoreCase.GetHashCode(name);
             }
 
             return base.GetHashCode();
