@@ -43,10 +43,10 @@ namespace BelnoVio.Model
         internal static string AddBraces(string text)
         {
             text = text.Trim();
-            int openIijndex = ReferenceDimProcessor.GetOpenIndex(text);
+            int openIndex = ReferenceDimProcessor.GetOpenIndex(text);
             int closeIndex = ReferenceDimProcessor.GetCloseIndex(text);
 
-            if (openIijndex == -1 && closeIndex == -1)
+            if (openIndex == -1 && closeIndex == -1)
             {
               System.Text.StringBuilder newText = new StringBuilder();
                 newText.Append("(");
@@ -56,7 +56,7 @@ namespace BelnoVio.Model
                 return newText.ToString();
             }
 
-            if (closeIndex != -1 && openIijndex == -1)
+            if (closeIndex != -1 && openIndex == -1)
             {
               System.Text.StringBuilder newText = new StringBuilder();
                 newText.Append("(");
@@ -65,7 +65,7 @@ namespace BelnoVio.Model
                 return newText.ToString();
             }
 
-            if (openIijndex != -1 && closeIndex == -1)
+            if (openIndex != -1 && closeIndex == -1)
             {
                System.Text.StringBuilder newText = new StringBuilder();
                 newText.Append(text);
@@ -85,11 +85,11 @@ namespace BelnoVio.Model
         /// </summary>
         internal static string RemoveBraces(string text)
         {
-            int openIijndex = ReferenceDimProcessor.GetOpenIndex(text);
+            int openIndex = ReferenceDimProcessor.GetOpenIndex(text);
 
-            if (openIijndex != -1)
+            if (openIndex != -1)
             {
-                text = text.Remove(0, openIijndex + 1);
+                text = text.Remove(0, openIndex + 1);
             }
 
             // The closer is looked up after the opener is cut, so its index is relative to the
@@ -122,14 +122,14 @@ namespace BelnoVio.Model
 
         private static int GetOpenIndex(string text)
         {
-            int openIijndex = text.IndexOf('(');
+            int openIndex = text.IndexOf('(');
 
-            if (openIijndex == -1)
+            if (openIndex == -1)
             {
-                openIijndex = text.IndexOf('{');
+                openIndex = text.IndexOf('{');
             }
 
-            return openIijndex;
+            return openIndex;
         }
     }
 }

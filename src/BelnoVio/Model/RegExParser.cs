@@ -133,25 +133,25 @@ namespace BelnoVio.Model
 
             for (int i = 0; i < values.Count; i++)
             {
-               string text1 = RegExParser.ReplaceDigitsAndWastePeriods(values[i]);
+               string cleanedValue = RegExParser.ReplaceDigitsAndWastePeriods(values[i]);
                // removing extra spaces around decimal point that are sometimes 
                // seen in OCR output
-               System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(text1, RegExParser.numberWithExtraSpacesReplacePattern);
+               System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(cleanedValue, RegExParser.numberWithExtraSpacesReplacePattern);
                if (match != null && !string.IsNullOrEmpty(match.Value))
                {
                    string resultStr = Regex.Replace(match.Value, extraSpacesRemovePattern, ".");
-                   text1 = text1.Remove(match.Index, match.Length);
-                   text1 = text1.Insert(match.Index, resultStr);
+                   cleanedValue = cleanedValue.Remove(match.Index, match.Length);
+                   cleanedValue = cleanedValue.Insert(match.Index, resultStr);
                }
-               else if (text1 == ".")
+               else if (cleanedValue == ".")
                {
-                   text1 = "";
+                   cleanedValue = "";
                }
 
                // Every occurrence of the raw match in the caller's text is swapped for the cleaned
                // one before the list entry is replaced.
-               text = text.Replace(values[i], text1);
-               values[i] = text1;
+               text = text.Replace(values[i], cleanedValue);
+               values[i] = cleanedValue;
             }
 
             // Because && binds tighter than ||, this reads as one value, or two values whose

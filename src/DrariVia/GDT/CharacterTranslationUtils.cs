@@ -109,12 +109,12 @@ namespace DrariVia.GDT
                         Match match = collection[i];
                         if (match.Length > 0)
                         {
-                            string text1;
-                            if (!String.IsNullOrEmpty(text1 = ConvertGDTChar2Arial(match.Value)))
+                            string arialConvert;
+                            if (!String.IsNullOrEmpty(arialConvert = ConvertGDTChar2Arial(match.Value)))
                             {
                                 // Only the first char of the replacement is written, at the same
                                 // index, so the string length never changes.
-                                result[match.Index] = text1[0];
+                                result[match.Index] = arialConvert[0];
                             }
                         }
                     }
@@ -589,10 +589,10 @@ namespace DrariVia.GDT
         /// Maps a condition code such as "M" or "CF" to its one-char symbol; an unknown code gives
         /// an empty string.
         /// </summary>
-        private static string GetConditionCharacter(string p)
+        private static string GetConditionCharacter(string conditionCode)
         {
             StringBuilder condition = new StringBuilder("");
-            switch (p)
+            switch (conditionCode)
             {
                 case "M":
                     condition.Append('\ue16d');

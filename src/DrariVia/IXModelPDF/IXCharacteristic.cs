@@ -473,13 +473,13 @@ namespace DrariVia.IXModelPDF
                             // assure the characteristic's translated string is re-translated -- only if empty though!
                             if (string.IsNullOrEmpty(_tol1))
                             {
-                                var name1 = CharacterTranslationUtils.stripNonNumericPart(_nominal, false);
-                                if (!string.IsNullOrEmpty(name1))
+                                var tolerance = CharacterTranslationUtils.stripNonNumericPart(_nominal, false);
+                                if (!string.IsNullOrEmpty(tolerance))
                                 {
                                     // Assigned to the field directly, not through Tol1, so the
                                     // Tol1 setter's rewrite of _nominal into limit form does not
                                     // run here.
-                                    _tol1 = name1;
+                                    _tol1 = tolerance;
                                     // The symbol-font text is rebuilt from the whole
                                     // characteristic, which now includes the recovered Tol1. Once
                                     // _tol1 is set this branch is skipped on later reads.
@@ -547,37 +547,37 @@ namespace DrariVia.IXModelPDF
 
                 if (!string.IsNullOrEmpty(_tol1))
                 {
-                    string nullNominal;
-                    var name1 = CharacterTranslationUtils.stripNonNumericPart(_tol1, false, true);
+                    string zeroNominal;
+                    var tolerance = CharacterTranslationUtils.stripNonNumericPart(_tol1, false, true);
 
                     // A tolerance that starts with a zero gets a zero nominal with a leading "0".
                     // Otherwise the zero nominal starts at the separator, e.g. ".000".
-                    if (NumberProcessing.startsWithZero(name1))
+                    if (NumberProcessing.startsWithZero(tolerance))
                     {
-                        nullNominal = "0" + IXNumberProcessingUtil.NumberDecimalSeparator;
+                        zeroNominal = "0" + IXNumberProcessingUtil.NumberDecimalSeparator;
                     }
                     else
                     {
-                        nullNominal = IXNumberProcessingUtil.NumberDecimalSeparator;
+                        zeroNominal = IXNumberProcessingUtil.NumberDecimalSeparator;
                     }
 
                     // Example with "." as separator: if the tolerance is "0.005" and its precision
                     // is 3, the nominal becomes "0.005 / 0.000".
-                    var precision = NumberProcessing.getPrecision(name1, false);
+                    var precision = NumberProcessing.getPrecision(tolerance, false);
                     if (precision > 0)
                     {
                         for (var i = 0; i < precision; i++)
                         {
-                            nullNominal += "0";
+                            zeroNominal += "0";
                         }
                     }
                     else
                     {
                         // With no decimal places the zero nominal is just "0", e.g. "5 / 0".
-                        nullNominal = "0";
+                        zeroNominal = "0";
                     }
 
-                    _nominal = name1 + " / " + nullNominal;
+                    _nominal = tolerance + " / " + zeroNominal;
                 }
 
                 OnPropertyChanged("Tol1");
