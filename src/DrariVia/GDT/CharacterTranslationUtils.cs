@@ -135,9 +135,8 @@ namespace DrariVia.GDT
         private static string ConvertGDTChar2Arial(String strP22Chr)
         {
             String result = "";
-            int inputChar = (int)strP22Chr[0];
             // let's translate broken characters first.
-            switch (inputChar)
+            switch (strP22Chr[0])
             {
                 case '_':
                 case 'w':
@@ -439,8 +438,7 @@ namespace DrariVia.GDT
                 c = '|';
             else if (c == '(' && String.IsNullOrEmpty(arialConvert))
             {
-                c = 'n';
-                c = (char)(c + '\ue100');
+                c = (char)('n' + '\ue100');
             }
             else if (c == '|')
                 c = (char)(c + '\ue000');
@@ -478,7 +476,7 @@ namespace DrariVia.GDT
                 c = 'r';
             else if (c == '\ue02c')
                 c = 's';
-            else if (c != ']' && c != '\n' && c != '\r' && c != ' ' && c != 216 && c != 177 && (c < '+' || c > 46) && (c < 0x30 || c > '9') && (c < 'A' || c > 'Z') && string.IsNullOrEmpty(arialConvert))
+            else if (c != ']' && c != '\n' && c != '\r' && c != ' ' && c != '\u00d8' && c != '\u00B1' && (c < '+' || c > '.') && (c < '0' || c > '9') && (c < 'A' || c > 'Z') && string.IsNullOrEmpty(arialConvert))
             {
                 c = (char)(c + '\ue100');
             }
