@@ -81,7 +81,7 @@ namespace BelnoVio.Model
 
             if (signPattern == null)
             {
-                signPattern = string.Format(@" *[+±-][0-9]*(\.|\,)?[0-9]+");
+                signPattern = @" *[+±-][0-9]*(\.|\,)?[0-9]+";
             }
 
             MatchCollection matches = Regex.Matches(text, generalPattern, RegexOptions.Multiline);
@@ -360,7 +360,7 @@ namespace BelnoVio.Model
             if (resultList.Count == 0)
             {
                 string[] splitArray = null;
-                string multiSignPattern = string.Format(@"[+|-][\s*\.0-9-+]+", oneSignPatternChar, "±");
+                string multiSignPattern = @"[+|-][\s*\.0-9-+]+";
                 MatchCollection multiTolMatches = Regex.Matches(text, multiSignPattern);
 
                 if (multiTolMatches.Count != 0)
@@ -505,7 +505,7 @@ namespace BelnoVio.Model
                                         hasNegativeToleranceFound = true;
                                         break;
                                     }
-                                    string oneSignPatternPostCondition = string.Format(@"[0-9]*(\.|\,)?[0-9]+", oneSignPatternChar, "±");
+                                    string oneSignPatternPostCondition = @"[0-9]*(\.|\,)?[0-9]+";
                                     MatchCollection matchesPostCondition = Regex.Matches(splitArray[i], oneSignPatternPostCondition);
                                     if (matchesPostCondition.Count == 0)
                                     {
@@ -632,9 +632,7 @@ namespace BelnoVio.Model
 
         internal static string GetPlusTolValue(string text, ref bool isDefaultToleranced, bool nominalValueExists)
         {
-            List<string> resultList = null;
-
-            resultList = FindTolerance(text, '+', '-', ref isDefaultToleranced, nominalValueExists);
+            List<string> resultList = FindTolerance(text, '+', '-', ref isDefaultToleranced, nominalValueExists);
 
             if (resultList.Count == 0)
             {
@@ -654,9 +652,7 @@ namespace BelnoVio.Model
 
         internal static string GetMinusTolValue(string text, ref bool isDefaultToleranced, bool nominalValueExists)
         {
-            List<string> resultList = null;
-
-            resultList = FindTolerance(text, '-', '+', ref isDefaultToleranced, nominalValueExists);
+            List<string> resultList = FindTolerance(text, '-', '+', ref isDefaultToleranced, nominalValueExists);
 
             if (resultList.Count == 0)
             {
