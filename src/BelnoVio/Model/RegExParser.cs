@@ -94,7 +94,7 @@ namespace BelnoVio.Model
 
             string result = "";
             List<string> values = new List<string>();
-            bool isValueNegative = false;
+            bool toleranceFollowsValue = false;
 
             foreach (Match m in matches)
             {
@@ -109,11 +109,11 @@ namespace BelnoVio.Model
 
                         if (values.Count == 0)
                         {
-                            isValueNegative = false;
+                            toleranceFollowsValue = false;
                         }
                         else
                         {
-                            isValueNegative = true;
+                            toleranceFollowsValue = true;
                         }
                     }
                     else
@@ -193,7 +193,7 @@ namespace BelnoVio.Model
                 {
                     // When a signed tolerance follows the first value, that first value is the
                     // nominal; otherwise the second one is.
-                    result = isValueNegative ? values[0] : values[1];
+                    result = toleranceFollowsValue ? values[0] : values[1];
                 }
             }
             else if (values.Count == 3)
@@ -344,11 +344,11 @@ namespace BelnoVio.Model
             {
                 // A " 0" that is not followed by the decimal separator is read as a zero
                 // tolerance, e.g. "5 0" gives "0" but "5 0.1" does not.
-                int spaceOIndex = text.IndexOf(" 0");
+                int spaceZeroIndex = text.IndexOf(" 0");
                 char decimalPoint = (System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator[0] == '.') ? '.' : ',';
 
-                if (spaceOIndex != -1 && spaceOIndex < text.Length - 2 &&
-                    text[spaceOIndex + 2] != decimalPoint)
+                if (spaceZeroIndex != -1 && spaceZeroIndex < text.Length - 2 &&
+                    text[spaceZeroIndex + 2] != decimalPoint)
                 {
                     resultList.Add("0"); // +0
                 }
@@ -594,7 +594,7 @@ namespace BelnoVio.Model
         /// <summary>
         /// Comparer for sorting numeric strings. An unparsable string counts as 0.
         /// </summary>
-        private static int NumericStringGreater(string x, string y)
+        private static int CompareNumericStrings(string x, string y)
         {
             double xValue = 0;
             double yValue = 0;
@@ -645,7 +645,7 @@ namespace BelnoVio.Model
             else
             {
                 // The list is sorted ascending, so the plus tolerance is the largest candidate.
-                resultList.Sort(NumericStringGreater);
+                resultList.Sort(CompareNumericStrings);
                 return resultList[resultList.Count - 1];
             }
         }
@@ -664,7 +664,7 @@ namespace BelnoVio.Model
             }
             else
             {
-                resultList.Sort(NumericStringGreater);
+                resultList.Sort(CompareNumericStrings);
                 // The minus tolerance is the smallest candidate after the ascending sort.
                 return resultList[0];
             }
